@@ -571,7 +571,7 @@ namespace MultiPostTool
         /// ツイッターの初期化処理
         /// </summary>
 
-        public void OAuthFunc()
+        public static void OAuthFunc()
         {
             // An empty token means Twitter has not been authorised yet, so the OAuth dialog is
             // shown.
@@ -922,7 +922,7 @@ namespace MultiPostTool
         /// 投稿処理
         /// </summary>
 
-        private async void postfunc(string strPost)
+        public static async void postfunc(string strPost)
         {
             string[] strfname = new string[4];
             int icnt = 0;
