@@ -49,13 +49,13 @@ namespace MultiPostTool
 			// 
 			this.lblApp.Location = new Point(12, 15);
 			this.lblApp.Name = "lblApp";
-			this.lblApp.Size = new System.Drawing.Size(330, 12);
+			this.lblApp.AutoSize = true;
 			// 
 			// lblVersion
 			// 
 			this.lblVersion.Location = new Point(12, 39);
 			this.lblVersion.Name = "lblVersion";
-			this.lblVersion.Size = new System.Drawing.Size(330, 12);
+			this.lblVersion.AutoSize = true;
 			// 
 			// cmdOK
 			// 

@@ -63,7 +63,7 @@ namespace MultiPostTool
 			// 
 			this.lblMp3.Location = new Point(12, 15);
 			this.lblMp3.Name = "lblMp3";
-			this.lblMp3.Size = new System.Drawing.Size(100, 12);
+			this.lblMp3.AutoSize = true;
 			this.lblMp3.Text = "アラーム音ファイル";
 			// 
 			// txtMp3
@@ -77,7 +77,7 @@ namespace MultiPostTool
 			// 
 			this.lblVolume.Location = new Point(12, 42);
 			this.lblVolume.Name = "lblVolume";
-			this.lblVolume.Size = new System.Drawing.Size(100, 12);
+			this.lblVolume.AutoSize = true;
 			this.lblVolume.Text = "音量 (0～100)";
 			// 
 			// numVolume

@@ -129,35 +129,35 @@ namespace MultiPostTool
 			// 
 			this.lblType.Location = new Point(12, 15);
 			this.lblType.Name = "lblType";
-			this.lblType.Size = new System.Drawing.Size(80, 12);
+			this.lblType.AutoSize = true;
 			this.lblType.Text = "種類";
 			// 
 			// lblHost
 			// 
 			this.lblHost.Location = new Point(12, 42);
 			this.lblHost.Name = "lblHost";
-			this.lblHost.Size = new System.Drawing.Size(80, 12);
+			this.lblHost.AutoSize = true;
 			this.lblHost.Text = "ホスト名";
 			// 
 			// lblID
 			// 
 			this.lblID.Location = new Point(12, 69);
 			this.lblID.Name = "lblID";
-			this.lblID.Size = new System.Drawing.Size(80, 12);
+			this.lblID.AutoSize = true;
 			this.lblID.Text = "ID";
 			// 
 			// lblPass
 			// 
 			this.lblPass.Location = new Point(12, 96);
 			this.lblPass.Name = "lblPass";
-			this.lblPass.Size = new System.Drawing.Size(80, 12);
+			this.lblPass.AutoSize = true;
 			this.lblPass.Text = "パスワード";
 			// 
 			// lblSelect
 			// 
 			this.lblSelect.Location = new Point(12, 123);
 			this.lblSelect.Name = "lblSelect";
-			this.lblSelect.Size = new System.Drawing.Size(80, 12);
+			this.lblSelect.AutoSize = true;
 			this.lblSelect.Text = "一括送信";
 			// 
 			// cmbType

@@ -69,7 +69,7 @@ namespace MultiPostTool
 			// 
 			this.lblURL.Location = new Point(12, 12);
 			this.lblURL.Name = "lblURL";
-			this.lblURL.Size = new System.Drawing.Size(400, 12);
+			this.lblURL.AutoSize = true;
 			this.lblURL.Text = "次のURLをブラウザで開き、表示されたPINを入力してください";
 			// 
 			// txtURL
@@ -84,7 +84,7 @@ namespace MultiPostTool
 			// 
 			this.lblPin.Location = new Point(12, 63);
 			this.lblPin.Name = "lblPin";
-			this.lblPin.Size = new System.Drawing.Size(40, 12);
+			this.lblPin.AutoSize = true;
 			this.lblPin.Text = "PIN";
 			// 
 			// txtPin

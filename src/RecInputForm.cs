@@ -88,7 +88,7 @@ namespace MultiPostTool
 			// 
 			this.lblDay.Location = new Point(12, 15);
 			this.lblDay.Name = "lblDay";
-			this.lblDay.Size = new System.Drawing.Size(60, 12);
+			this.lblDay.AutoSize = true;
 			this.lblDay.Text = "日";
 			// 
 			// cmbDay
@@ -103,7 +103,7 @@ namespace MultiPostTool
 			// 
 			this.lblTime.Location = new Point(12, 42);
 			this.lblTime.Name = "lblTime";
-			this.lblTime.Size = new System.Drawing.Size(60, 12);
+			this.lblTime.AutoSize = true;
 			this.lblTime.Text = "時刻";
 			// 
 			// cmbHour
@@ -126,7 +126,7 @@ namespace MultiPostTool
 			// 
 			this.lblSound.Location = new Point(12, 69);
 			this.lblSound.Name = "lblSound";
-			this.lblSound.Size = new System.Drawing.Size(60, 12);
+			this.lblSound.AutoSize = true;
 			this.lblSound.Text = "アラーム";
 			// 
 			// cmbSound

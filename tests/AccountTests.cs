@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CoreTweet;
 using Mastodot.Enums;
@@ -11,7 +12,7 @@ namespace MultiPostTool.Tests
     public class AccountTests
     {
         [Fact]
-        public void AddedAccountsAreSavedWithEncryptedTokensAndGetClients()
+        public async Task AddedAccountsAreSavedWithEncryptedTokensAndGetClients()
         {
             string dir = Ui.NewDir();
             Ui.Handler(Ui.Start(dir), "menuList_Click");
@@ -49,7 +50,7 @@ namespace MultiPostTool.Tests
             Assert.Equal("あり", mastodon[5]);
 
             MastodonClientHelperSetsClientFor("mstdn.jp");
-            string issued = ApplicationManager.GetAccessTokenByEmail("mstdn.jp", MainForm.mClientID, MainForm.mClientSecret, Scope.Read | Scope.Write, "user@example.com", "secret").Result.AccessToken;
+            string issued = (await ApplicationManager.GetAccessTokenByEmail("mstdn.jp", MainForm.mClientID, MainForm.mClientSecret, Scope.Read | Scope.Write, "user@example.com", "secret")).AccessToken;
             Tokens pinTokens = OAuth.Authorize(MainForm.strConsumerKey, MainForm.strConsumerSecret).GetTokens("1234567");
             Assert.NotEqual(issued, mastodon[3]);
             Assert.Equal(issued, Ui.Decrypt(mastodon[3]));
