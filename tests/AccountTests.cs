@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -66,7 +67,7 @@ namespace MultiPostTool.Tests
         }
 
         [Fact]
-        public void UnlistedHostIsRefusedCancelKeepsAllAndDeleteRemovesFocusedRow()
+        public void RefusedSignInsAddNothingCancelKeepsAllAndDeleteRemovesFocusedRow()
         {
             string list1 = "Mastodon,mstdn.jp,a@example.com,,,あり\nTwitter,twitter.com,tw_user,,,なし\n";
             string dir = Ui.NewDir("list.dat", list1);
@@ -75,20 +76,33 @@ namespace MultiPostTool.Tests
             Form list = Ui.Open("アカウント設定");
             ListView rows = Ui.Find<ListView>(list, "lvList");
 
-            string refused = null;
+            List<string> refused = new List<string>();
             bool stayedOpen = false;
             Ui.When("アカウント入力", f =>
             {
                 Ui.Find<TextBox>(f, "txtHost").Text = "mastodon.example";
                 Ui.Find<TextBox>(f, "txtID").Text = "c@example.com";
                 Ui.Find<TextBox>(f, "txtPass").Text = "secret";
-                Ui.When(MainForm.strApp, box => { refused = box.Text; box.Close(); });
+                Ui.When(MainForm.strApp, box => { refused.Add("host"); box.Close(); });
+                Ui.Click(f, "cmdOK");
+                Ui.Find<TextBox>(f, "txtHost").Text = "mstdn.jp";
+                Ui.Find<TextBox>(f, "txtPass").Text = "";
+                Ui.When(MainForm.strApp, box => { refused.Add("sign-in"); box.Close(); });
+                Ui.Click(f, "cmdOK");
+                Ui.Find<ComboBox>(f, "cmbType").Text = "Twitter";
+                Ui.When("Twitter認証", o =>
+                {
+                    Ui.Find<TextBox>(o, "txtPin").Text = "abc";
+                    Ui.When(MainForm.strApp, box => { refused.Add("pin"); box.Close(); });
+                    Ui.Click(o, "cmdOK");
+                    Ui.Click(o, "cmdCancel");
+                });
                 Ui.Click(f, "cmdOK");
                 stayedOpen = f.Visible;
                 Ui.Click(f, "cmdCancel");
             });
             Ui.Click(list, "cmdAdd");
-            Assert.Equal(MainForm.strApp, refused);
+            Assert.Equal(new[] { "host", "sign-in", "pin" }, refused);
             Assert.True(stayedOpen);
             Assert.Equal(2, rows.Items.Count);
 

@@ -25,8 +25,6 @@ namespace CoreTweet
     {
         static long lastMediaId;
 
-        public string ConsumerKey { get; private set; }
-        public string ConsumerSecret { get; private set; }
         public string AccessToken { get; private set; }
         public string AccessTokenSecret { get; private set; }
         public StatusesApi Statuses { get; private set; }
@@ -34,7 +32,7 @@ namespace CoreTweet
 
         public static Tokens Create(string consumerKey, string consumerSecret, string accessToken, string accessTokenSecret)
         {
-            Tokens tokens = new Tokens { ConsumerKey = consumerKey, ConsumerSecret = consumerSecret, AccessToken = accessToken, AccessTokenSecret = accessTokenSecret };
+            Tokens tokens = new Tokens { AccessToken = accessToken, AccessTokenSecret = accessTokenSecret };
             tokens.Statuses = new StatusesApi(tokens);
             tokens.Media = new MediaApi();
             return tokens;

@@ -13,10 +13,7 @@ namespace Mastodot.Enums
 {
     public enum Visibility
     {
-        Public,
-        Unlisted,
-        Private,
-        Direct
+        Public
     }
 
     [Flags]
