@@ -293,11 +293,13 @@ namespace MultiPostTool
 
             string filepath = curdir + "\\data\\list.dat";
 
+            StreamReader reader = null;
+
             try
             {
 
                 // テキストをStreamReaderで読みこむ
-                StreamReader reader = new StreamReader(filepath, System.Text.Encoding.GetEncoding("UTF-8"));
+                reader = new StreamReader(filepath, System.Text.Encoding.GetEncoding("UTF-8"));
 
                 while ((line = reader.ReadLine()) != null)
                 {
@@ -320,7 +322,11 @@ namespace MultiPostTool
             }
             catch
             {
-
+                // A line that stops the loading leaves the file open otherwise.
+                if (reader != null)
+                {
+                    reader.Close();
+                }
             }
         }
 
@@ -382,11 +388,13 @@ namespace MultiPostTool
             // Reset so a reload replaces the schedule list instead of appending to it.
             iCnt2 = 0;
 
+            StreamReader reader = null;
+
             try
             {
 
                 // テキストをStreamReaderで読みこむ
-                StreamReader reader = new StreamReader(filepath, System.Text.Encoding.GetEncoding("UTF-8"));
+                reader = new StreamReader(filepath, System.Text.Encoding.GetEncoding("UTF-8"));
 
                 while ((line = reader.ReadLine()) != null)
                 {
@@ -410,7 +418,11 @@ namespace MultiPostTool
             }
             catch
             {
-
+                // A line that stops the loading leaves the file open otherwise.
+                if (reader != null)
+                {
+                    reader.Close();
+                }
             }
         }
 
@@ -447,8 +459,8 @@ namespace MultiPostTool
 
                     MastodonClient client = null;
 
-                    // If the client can't be built, mClient[i] stays null and postfunc passes over
-                    // that account through its catch.
+                    // If the client can't be built, mClient[i] stays null and postfunc reports
+                    // that account's failure through its catch.
                     try
                     {
                         client = new MastodonClient(strHost, strAccessToken);
@@ -999,6 +1011,7 @@ namespace MultiPostTool
                         }
                         catch 
                         {
+                            MessageBox.Show("マストドンへの投稿が失敗しました\r\n「アンドゥ」ボタンを押して再投稿してください", strApp);
                         }
                     }
                     else
@@ -1028,11 +1041,11 @@ namespace MultiPostTool
                                 tTokens[i].Statuses.Update(status => strPost);
                             }
                         }
-                        catch (TwitterException)
+                        catch
                         {
-                            // Only Twitter failures are reported. A failing Mastodon account,
-                            // including one whose client was never built, is skipped silently and
-                            // the loop goes on to the next account.
+                            // Any failure, a missing image file or the network included, is
+                            // reported, as a failing Mastodon account is, and the loop goes on to
+                            // the next account.
                             MessageBox.Show("Twitterへの投稿が失敗しました\r\n「アンドゥ」ボタンを押して再投稿してください", strApp);
                         }
                     }

@@ -40,14 +40,16 @@ namespace MultiPostTool.Tests
             Assert.Contains("<X2>150</X2>", Ui.Data(dir, "MultiPostTool.dat"));
         }
 
-        [Fact]
-        public void FailedTwitterPostAsksForUndo()
+        [Theory]
+        [InlineData("")]
+        [InlineData("Hi\r\n" + Separator + "\r\nC:\\img\\missing.png")]
+        public void FailedTwitterPostAsksForUndo(string typed)
         {
             Ui.Start(Ui.NewDir("list.dat", "Twitter,twitter.com,tw_user,,,あり\n"));
             string title = null;
             Ui.When(MainForm.strApp, box => { title = box.Text; box.Close(); });
 
-            string output = Ui.Output(() => MainForm.postfunc(""));
+            string output = Ui.Output(() => MainForm.postfunc(typed));
 
             Assert.Equal(MainForm.strApp, title);
             Assert.Equal("", output);
