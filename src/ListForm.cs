@@ -34,7 +34,6 @@ namespace MultiPostTool
 			item = new string[6];
 			PosFunc();
 
-			int lCount = 0;
 			for (int i = 0; i < MainForm.iCnt; i++)
 			{
 				// Slots with an empty type are skipped, so saved gaps disappear and indexes shift
@@ -48,7 +47,6 @@ namespace MultiPostTool
 					item[4] = MainForm.sTokenSecret[i];
 					item[5] = MainForm.sSelect[i];
 					lvList.Items.Add(new ListViewItem(item));
-					lCount += 1;
 				}
 			}
 			// Setting the sorter re-sorts the list by host (column 1) and keeps later additions
